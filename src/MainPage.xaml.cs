@@ -37,8 +37,8 @@ namespace XvsO
         {
             InitializeComponent();
 
-            // In mod 1 the status line starts hidden. DrawGame shows it again and restart hides it
-            // again.
+            // In mod 1 the status line starts hidden. DrawGame and endGame show it again and
+            // restart hides it again.
             if (GameType.mod == 1)
                 textBlock8.Visibility = System.Windows.Visibility.Collapsed;
 
@@ -200,6 +200,7 @@ namespace XvsO
         // Oyun bitdikdə qalibin adı ekranda çıxarılır
         public void endGame()
         {
+            textBlock8.Visibility = System.Windows.Visibility.Visible;
             // The mark that was just placed has already flipped isX, so true here means O moved
             // last, and player2 is credited. The score is parsed from the TextBlock itself, which
             // starts at "0" in the XAML.
@@ -252,10 +253,10 @@ namespace XvsO
                     if (IsWinner())
                         endGame();
                 }            
-            // The computer reply runs only in mod 1 and only if the human move did not end the
-            // game. checker is passed by ref so the call can write to the board, and its return
-            // value becomes the next turn flag.
-            if (GameType.mod == 1 && !GameOver)
+            // The computer reply runs only in mod 1, only after a move of the human (updateBox
+            // cleared isX) and only if that move did not end the game. checker is passed by ref so
+            // the call can write to the board, and its return value becomes the next turn flag.
+            if (GameType.mod == 1 && !GameOver && !isX)
             {
                 isX = botmove.WriteBotComp(ref checker);
 
@@ -304,7 +305,7 @@ namespace XvsO
                     if (IsWinner())
                         endGame();
                 }
-            if (GameType.mod == 1 && !GameOver)
+            if (GameType.mod == 1 && !GameOver && !isX)
             {
                 isX = botmove.WriteBotComp(ref checker);
 
@@ -343,7 +344,7 @@ namespace XvsO
                     if (IsWinner())
                         endGame();
                 }
-            if (GameType.mod == 1 && !GameOver)
+            if (GameType.mod == 1 && !GameOver && !isX)
             {
                 isX = botmove.WriteBotComp(ref checker);
 
@@ -382,7 +383,7 @@ namespace XvsO
                     if (IsWinner())
                         endGame();
                 }
-            if (GameType.mod == 1 && !GameOver)
+            if (GameType.mod == 1 && !GameOver && !isX)
             {
                 isX = botmove.WriteBotComp(ref checker);
 
@@ -421,7 +422,7 @@ namespace XvsO
                     if (IsWinner())
                         endGame();
                 }
-            if (GameType.mod == 1 && !GameOver)
+            if (GameType.mod == 1 && !GameOver && !isX)
             {
                 isX = botmove.WriteBotComp(ref checker);
 
@@ -460,7 +461,7 @@ namespace XvsO
                     if (IsWinner())
                         endGame();
                 }
-            if (GameType.mod == 1 && !GameOver)
+            if (GameType.mod == 1 && !GameOver && !isX)
             {
                 isX = botmove.WriteBotComp(ref checker);
 
@@ -499,7 +500,7 @@ namespace XvsO
                     if (IsWinner())
                         endGame();
                 }
-            if (GameType.mod == 1 && !GameOver)
+            if (GameType.mod == 1 && !GameOver && !isX)
             {
                 isX = botmove.WriteBotComp(ref checker);
 
@@ -538,7 +539,7 @@ namespace XvsO
                     if (IsWinner())
                         endGame();
                 }
-            if (GameType.mod == 1 && !GameOver)
+            if (GameType.mod == 1 && !GameOver && !isX)
             {
                 isX = botmove.WriteBotComp(ref checker);
 
@@ -577,7 +578,7 @@ namespace XvsO
                     if (IsWinner())
                         endGame();
                 }
-            if (GameType.mod == 1 && !GameOver)
+            if (GameType.mod == 1 && !GameOver && !isX)
             {
                 isX = botmove.WriteBotComp(ref checker);
 
