@@ -40,13 +40,13 @@ namespace Microsoft.Phone.Controls
             }
             catch (Exception exception) when (exception is IOException || exception is TypeLoadException)
             {
-                NavigationFailed?.Invoke(this, new NavigationFailedEventArgs(source, exception));
+                NavigationFailed?.Invoke(this, new NavigationFailedEventArgs());
                 return false;
             }
             if (Content != null)
                 backStack.Push((PhoneApplicationPage)Content);
             Show((PhoneApplicationPage)Activator.CreateInstance(page));
-            Navigated?.Invoke(this, new NavigationEventArgs(Content, source));
+            Navigated?.Invoke(this, new NavigationEventArgs());
             return true;
         }
 

@@ -64,9 +64,9 @@ namespace System.Windows
             {
                 action();
             }
-            catch (Exception exception)
+            catch
             {
-                var args = new ApplicationUnhandledExceptionEventArgs(exception, false);
+                var args = new ApplicationUnhandledExceptionEventArgs();
                 Current.UnhandledException?.Invoke(Current, args);
                 if (!args.Handled)
                     throw;
@@ -76,14 +76,6 @@ namespace System.Windows
 
     public class ApplicationUnhandledExceptionEventArgs : EventArgs
     {
-        public ApplicationUnhandledExceptionEventArgs(Exception ex, bool handled)
-        {
-            ExceptionObject = ex;
-            Handled = handled;
-        }
-
-        public Exception ExceptionObject { get; }
-
         public bool Handled { get; set; }
     }
 
