@@ -152,39 +152,37 @@ namespace XvsO
         // Hod edən oyunçu Qalib kimi müəyyənləşdirilir
         private bool IsWinner()
         {
-            bool hose = false;
+            bool winner = false;
 
             #region Qalib müəyyənləşdirmə 
 
-            hose = false;
-
             if (checker[1] != 0 && checker[1] == checker[2] && checker[1] == checker[3])            
-                hose = true;
+                winner = true;
             
             if (checker[4] != 0 && checker[4] == checker[5] && checker[4] == checker[6])            
-                hose = true;
+                winner = true;
             
             if (checker[7] != 0 && checker[8] == checker[7] && checker[7] == checker[9])            
-                hose = true;
+                winner = true;
             
             if (checker[1] != 0 && checker[1] == checker[4] && checker[4] == checker[7])            
-                hose = true;
+                winner = true;
             
             if (checker[2] != 0 && checker[2] == checker[5] && checker[5] == checker[8])            
-                hose = true;
+                winner = true;
             
             if (checker[3] != 0 && checker[6] == checker[3] && checker[6] == checker[9])            
-                hose = true;
+                winner = true;
             
             if (checker[1] != 0 && checker[1] == checker[5] && checker[5] == checker[9])            
-                hose = true;
+                winner = true;
             
             if (checker[3] != 0 && checker[3] == checker[5] && checker[5] == checker[7])            
-                hose = true;
+                winner = true;
 
             // Freezes the board. The caller then calls endGame to name the winner and add to the
             // score.
-            if (hose)
+            if (winner)
                 GameOver = true;
 
             // This runs even when a line was just found. The caller calls endGame afterwards,
@@ -194,7 +192,7 @@ namespace XvsO
                 DrawGame();
             #endregion
 
-            return hose;
+            return winner;
         }
 
         // Oyun bitdikdə qalibin adı ekranda çıxarılır
