@@ -24,7 +24,6 @@ namespace XvsO
         /// </summary>
         internal static bool WriteBotComp(ref int[] checker)
         {
-            bool flag = false;
             // Rows first. Each line is tested three times, once for each cell that could be the
             // empty one. Only the opponent's pairs are looked for. The first match in this order
             // wins, so with two threats only the earlier one is blocked. For example, with the
@@ -32,170 +31,147 @@ namespace XvsO
             if (checker[1] == 1 && checker[2] == 1 && checker[3] == 0 && checker[3] != 2)
             {
                 checker[3] = 2;
-                flag = true;
-                j = 3; return flag;
+                j = 3; return true;
             }
             
             if (checker[1] == 1 && checker[3] == 1 && checker[2] == 0 && checker[2] != 2)
             {
                 checker[2] = 2;
-                flag = true;
-                j = 2; return flag;
+                j = 2; return true;
             }
             
             if (checker[2] == 1 && checker[3] == 1 && checker[1] == 0 && checker[1] != 2)
             {
                 checker[1] = 2;
-                flag = true;
-                j = 1; return flag;
+                j = 1; return true;
             }
             
             if (checker[4] == 1 && checker[5] == 1 && checker[6] == 0 && checker[6] != 2)
             {
                 checker[6] = 2;
-                flag = true;
-                j = 6; return flag;
+                j = 6; return true;
             }
 
             if (checker[4] == 1 && checker[6] == 1 && checker[5] == 0 && checker[5] != 2)
             {
                 checker[5] = 2;
-                flag = true;
-                j = 5; return flag;
+                j = 5; return true;
             }
             
             if (checker[5] == 1 && checker[6] == 1 && checker[4] == 0 && checker[4] != 2)
             {
                 checker[4] = 2;
-                flag = true;
-                j = 4; return flag;
+                j = 4; return true;
             }
             
             if (checker[7] == 1 && checker[8] == 1 && checker[9] == 0 && checker[9] != 2)
             {
                 checker[9] = 2;
-                flag = true;
-                j = 9; return flag;
+                j = 9; return true;
             }
 
             if (checker[7] == 1 && checker[9] == 1 && checker[8] == 0 && checker[8] != 2)
             {
                 checker[8] = 2;
-                flag = true;
-                j = 8; return flag;
+                j = 8; return true;
             }
 
             if (checker[8] == 1 && checker[9] == 1 && checker[7] == 0 && checker[7] != 2)
             {
                 checker[7] = 2;
-                j = 7; flag = true; return flag;
+                j = 7; return true;
             }
             
             // Columns: 1-4-7, 2-5-8, 3-6-9.
             if (checker[1] == 1 && checker[4] == 1 && checker[7] == 0 && checker[7] != 2)
             {
                 checker[7] = 2;
-                flag = true;
-                j = 7; return flag;
+                j = 7; return true;
             }
             
             if (checker[1] == 1 && checker[7] == 1 && checker[4] == 0 && checker[4] != 2)
             {
                 checker[4] = 2;
-                flag = true;
-                j = 4; return flag;
+                j = 4; return true;
             }
 
             if (checker[4] == 1 && checker[7] == 1 && checker[1] == 0 && checker[1] != 2)
             {
                 checker[1] = 2;
-                flag = true;
-                j = 1; return flag;
+                j = 1; return true;
             }
             
             if (checker[2] == 1 && checker[5] == 1 && checker[8] == 0 && checker[8] != 2)
             {
                 checker[8] = 2;
-                flag = true;
-                j = 8; return flag;
+                j = 8; return true;
             }
 
             if (checker[2] == 1 && checker[8] == 1 && checker[5] == 0 && checker[5] != 2)
             {
                 checker[5] = 2;
-                flag = true;
-                j = 5; return flag;
+                j = 5; return true;
             }
 
             if (checker[5] == 1 && checker[8] == 1 && checker[2] == 0 && checker[2] != 2)
             {
                 checker[2] = 2;
-                flag = true;
-                j = 2; return flag;
+                j = 2; return true;
             }
 
             if (checker[3] == 1 && checker[6] == 1 && checker[9] == 0 && checker[9] != 2)
             {
                 checker[9] = 2;
-                flag = true;
-                j = 9; return flag;
+                j = 9; return true;
             }
 
             if (checker[3] == 1 && checker[9] == 1 && checker[6] == 0 && checker[6] != 2)
             {
                 checker[6] = 2;
-                flag = true;
-                j = 6; return flag;
+                j = 6; return true;
             }
 
             if (checker[6] == 1 && checker[9] == 1 && checker[3] == 0 && checker[3] != 2)
             {
                 checker[3] = 2;
-                flag = true;
-                j = 3; return flag;
+                j = 3; return true;
             }
 
             // Diagonals: 1-5-9, then 3-5-7.
             if (checker[1] == 1 && checker[5] == 1 && checker[9] == 0 && checker[9] != 2)
             {
                 checker[9] = 2;
-                flag = true;
-                j = 9; return flag;
+                j = 9; return true;
             }
 
                 if (checker[1] == 1 && checker[9] == 1 && checker[5] == 0 && checker[5] != 2)
                 {
                     checker[5] = 2;
-                    flag = true;
-                    j = 5; return flag;
+                    j = 5; return true;
                 }
                 
                 if (checker[5] == 1 && checker[9] == 1 && checker[1] == 0 && checker[1] != 2)
                 {
                     checker[1] = 2;
-                    flag = true;
-                    j = 1; return flag;
+                    j = 1; return true;
                 }
             
             if (checker[3] == 1 && checker[5] == 1 && checker[7] == 0 && checker[7] != 2)
             {
                 checker[7] = 2;
-                flag = true;
-                j = 7; return flag;
+                j = 7; return true;
             }
             
             if (checker[3] == 1 && checker[7] == 1 && checker[5] == 0 && checker[5] != 2)
             {
                 checker[5] = 2;
-                flag = true;
-                j = 5; return flag;
+                j = 5; return true;
             }
 
             if (checker[5] == 1 && checker[7] == 1 && checker[3] == 0 && checker[3] != 2)
             {
                 checker[3] = 2;
-                flag = true;
-                j = 3; return flag;
+                j = 3; return true;
             }
             
             // When no block is needed, the centre comes first.
@@ -203,8 +179,7 @@ namespace XvsO
             {
                 checker[5] = 2;
                 j = 5;
-                flag = true;
-                return flag;
+                return true;
             }
             
             // Next the corners in the order 1, 3, 7, 9, then the edges 2, 4, 6, 8.
@@ -212,66 +187,58 @@ namespace XvsO
             {
                 checker[1] = 2;
                 j = 1;
-                flag = true;
-                return flag;
+                return true;
             }
                 
                 if (checker[3] == 0)
                 {
                     checker[3] = 2;
                     j = 3;
-                    flag = true;
-                    return flag;
+                    return true;
                 }
                 
                 if (checker[7] == 0)
                 {
                     checker[7] = 2;
                     j = 7;
-                    flag = true;
-                    return flag;
+                    return true;
                 }
                 
                 if (checker[9] == 0)
                 {
                     checker[9] = 2;
                     j = 9;
-                    flag = true;
-                    return flag;
+                    return true;
                 }
                 
                 if (checker[2] == 0)
                 {
                     checker[2] = 2;
                     j = 2;
-                    flag = true;
-                    return flag;
+                    return true;
                 }
                 
                 if (checker[4] == 0)
                 {
                     checker[4] = 2;
                     j = 4;
-                    flag = true;
-                    return flag;
+                    return true;
                 }
                 
                 if (checker[6] == 0)
                 {
                     checker[6] = 2;
                     j = 6;
-                    flag = true;
-                    return flag;
+                    return true;
                 }
                 if (checker[8] == 0)
                 {
                     checker[8] = 2;
                     j = 8;
-                    flag = true;
-                    return flag;
+                    return true;
                 }
             // Reached only when all nine cells are taken.
-            return flag;
+            return false;
         }
     }
 }
